@@ -1,0 +1,580 @@
+namespace VN_D5_JapaneseInput
+{
+    using System;
+    using System.IO;
+    using System.Windows.Forms;
+    using System.Xml;
+
+    /// <summary>
+    /// Holds the editable names and alarm texts for 256 cameras, 64 views and 16 sequences, and
+    /// maps them to and from the decoder XML. Array sizes and loop bounds must match.
+    /// </summary>
+    public class XmlReadWrite
+    {
+        private CameraInf[] camera = new CameraInf[0x100];
+        private SeqInf[] seq = new SeqInf[0x10];
+        private ViewInf[] view = new ViewInf[0x40];
+        private XmlDocument xmlDoc;
+
+        public XmlReadWrite()
+        {
+            this.Constructor();
+        }
+
+        private void Constructor()
+        {
+            this.xmlDoc = new XmlDocument();
+            // External resolution is turned off, so loading a file never fetches DTDs or entities
+            // it refers to.
+            this.xmlDoc.XmlResolver = null;
+            for (int i = 0; i < 0x100; i++)
+            {
+                this.camera[i] = new CameraInf();
+                this.camera[i].Motion = new AlarmInf();
+                for (int j = 0; j < 4; j++)
+                {
+                    // Every camera gets one motion entry and four alarm-terminal entries before
+                    // any read, so the Get methods can assign fields without null checks.
+                    this.camera[i].AlmTerm[j] = new AlarmInf();
+                }
+            }
+            for (int k = 0; k < 0x40; k++)
+            {
+                this.view[k] = new ViewInf();
+            }
+            for (int m = 0; m < 0x10; m++)
+            {
+                this.seq[m] = new SeqInf();
+            }
+        }
+
+        /// <summary>
+        /// Terminal ID 0 in the file is the motion entry; file IDs 1–4 map to AlmTerm indexes 0–3.
+        /// </summary>
+        private bool GetAlmInf()
+        {
+            string str = string.Empty;
+            string str2 = string.Empty;
+            for (int i = 0; i < 0x100; i++)
+            {
+                // Camera IDs are written with three digits, so camera 5 is matched as "005".
+                str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bEnable";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                // Convert.ToInt32 throws on non-numeric text; only a missing tag is turned into a
+                // false return.
+                this.Camera[i].Motion.UseEnable = Convert.ToInt32(str2);
+                str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bSpecifyText";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.Camera[i].Motion.StrEnable = Convert.ToInt32(str2);
+                str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/specificText";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.Camera[i].Motion.AlarmStr = str2;
+                for (int j = 0; j < 4; j++)
+                {
+                    str = string.Concat(new object[] { "//IPCAlarm[@ID=", i.ToString("000"), "]/stAlarmTerminal[@ID=", j + 1, "]/bEnable" });
+                    str2 = this.GetStringTag(str);
+                    if (str2 == null)
+                    {
+                        CommonClass.LogOutput(str + "タグがありません。");
+                        return false;
+                    }
+                    this.Camera[i].AlmTerm[j].UseEnable = Convert.ToInt32(str2);
+                    str = string.Concat(new object[] { "//IPCAlarm[@ID=", i.ToString("000"), "]/stAlarmTerminal[@ID=", j + 1, "]/bSpecifyText" });
+                    str2 = this.GetStringTag(str);
+                    if (str2 == null)
+                    {
+                        CommonClass.LogOutput(str + "タグがありません。");
+                        return false;
+                    }
+                    this.Camera[i].AlmTerm[j].StrEnable = Convert.ToInt32(str2);
+                    str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1).ToString() + "]/specificText";
+                    str2 = this.GetStringTag(str);
+                    if (str2 == null)
+                    {
+                        CommonClass.LogOutput(str + "タグがありません。");
+                        return false;
+                    }
+                    this.Camera[i].AlmTerm[j].AlarmStr = str2;
+                }
+            }
+            return true;
+        }
+
+        private bool GetCamInf()
+        {
+            string str = string.Empty;
+            string str2 = string.Empty;
+            for (int i = 0; i < 0x100; i++)
+            {
+                str = "//Camera[@ID=" + i.ToString("000") + "]/Title";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.Camera[i].CamName = str2;
+                this.Camera[i].CamID = i;
+                str = "//Camera[@ID=" + i.ToString("000") + "]/Hostname";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.Camera[i].CamIP = str2;
+            }
+            return true;
+        }
+
+        private bool GetSeqInf()
+        {
+            string str = string.Empty;
+            string str2 = string.Empty;
+            for (int i = 0; i < 0x10; i++)
+            {
+                // Sequence and view IDs use two digits, unlike the three-digit camera IDs.
+                str = "//RegSeq[@ID=" + i.ToString("00") + "]/seqName";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.Seq[i].SeqName = str2;
+                this.Seq[i].SeqNo = i;
+                str = "//RegSeq[@ID=" + i.ToString("00") + "]/splitPattern";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.Seq[i].Pattern = Convert.ToInt32(str2);
+                // Every sequence always reads 16 display slots, whatever its split pattern.
+                for (int j = 0; j < 0x10; j++)
+                {
+                    str = "//RegSeq[@ID=" + i.ToString("00") + "]/regDisp[@ID=" + j.ToString("00") + "]";
+                    str2 = this.GetStringTag(str);
+                    if (str2 == null)
+                    {
+                        CommonClass.LogOutput(str + "タグがありません。");
+                        return false;
+                    }
+                    this.Seq[i].CamViewNo[j] = Convert.ToInt32(str2);
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Returns null when no node matches, and callers treat that as a missing tag; an empty
+        /// element gives an empty string, which is accepted.
+        /// </summary>
+        private string GetStringTag(string path)
+        {
+            string innerXml = null;
+            if (string.IsNullOrEmpty(path))
+            {
+                return innerXml;
+            }
+            try
+            {
+                XmlNodeList list = this.xmlDoc.SelectNodes(path);
+                if (list.Count > 0)
+                {
+                    innerXml = list[0].InnerXml;
+                    // Only these three entities are decoded, and &amp; comes last, so "&amp;lt;"
+                    // turns into "&lt;" and not "<".
+                    innerXml = innerXml.Replace("&lt;", "<");
+                    innerXml = innerXml.Replace("&gt;", ">");
+                    innerXml = innerXml.Replace("&amp;", "&");
+                }
+            }
+            catch (Exception exception)
+            {
+                CommonClass.LogOutput(exception.ToString());
+                throw;
+            }
+            return innerXml;
+        }
+
+        private bool GetViewInf()
+        {
+            string str = string.Empty;
+            string str2 = string.Empty;
+            for (int i = 0; i < 0x40; i++)
+            {
+                str = "//RegView[@ID=" + i.ToString("00") + "]/viewName";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.View[i].ViewName = str2;
+                this.View[i].ViewNo = i;
+                str = "//RegView[@ID=" + i.ToString("00") + "]/splitPattern";
+                str2 = this.GetStringTag(str);
+                if (str2 == null)
+                {
+                    CommonClass.LogOutput(str + "タグがありません。");
+                    return false;
+                }
+                this.View[i].Pattern = Convert.ToInt32(str2);
+                // Only the first Pattern camera slots are read, so Pattern must not exceed the
+                // length of CamNo.
+                for (int j = 0; j < this.View[i].Pattern; j++)
+                {
+                    str = string.Concat(new object[] { "//RegView[@ID=", i.ToString("00"), "]/regCam[@ID=", j.ToString("00"), "]" });
+                    str2 = this.GetStringTag(str);
+                    if (str2 == null)
+                    {
+                        CommonClass.LogOutput(str + "タグがありません。");
+                        return false;
+                    }
+                    this.View[i].CamNo[j] = Convert.ToInt32(str2);
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Returns false for a missing file or malformed XML; other exceptions are logged and
+        /// rethrown.
+        /// </summary>
+        private bool LoadSettingFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName)
+                || !File.Exists(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                this.xmlDoc.Load(fileName);
+            }
+            catch (XmlException)
+            {
+                return false;
+            }
+            catch (Exception exception)
+            {
+                CommonClass.LogOutput(exception.ToString());
+                throw;
+            }
+            return true;
+        }
+
+        private bool ReplaceItem()
+        {
+            string path = string.Empty;
+            path = "//Network/IP";
+            if (!this.SetStringTag(path, "xmlescapestring"))
+            {
+                CommonClass.LogOutput(path + "タグがありません。");
+                return false;
+            }
+            path = "//MonitorInfo/nHdmiResolution";
+            if (!this.SetStringTag(path, "xmlescapestring"))
+            {
+                CommonClass.LogOutput(path + "タグがありません。");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// kind 1 reads the file and, when it sits on a removable drive, copies it to the default
+        /// folder; kind 2 reads, rewrites two tags and saves in place. Any other kind returns
+        /// false.
+        /// </summary>
+        public bool ReadSettingFile(string fileName, int kind)
+        {
+            if (string.IsNullOrEmpty(fileName)
+                || (kind != 1 && kind != 2))
+            {
+                return false;
+            }
+            if (!this.LoadSettingFile(fileName))
+            {
+                return false;
+            }
+            ProcessForm form = new ProcessForm();
+            form.Show();
+            // DoEvents lets the progress window paint before the long synchronous parsing starts.
+            Application.DoEvents();
+            form.ProVal = 0;
+            if (!this.GetCamInf())
+            {
+                form.Close();
+                return false;
+            }
+            // Progress advances by 25 after each completed section.
+            form.ProVal = 0x19;
+            if (!this.GetViewInf())
+            {
+                form.Close();
+                return false;
+            }
+            form.ProVal = 0x32;
+            if (!this.GetSeqInf())
+            {
+                form.Close();
+                return false;
+            }
+            form.ProVal = 0x4b;
+            if (!this.GetAlmInf())
+            {
+                form.Close();
+                return false;
+            }
+            form.Close();
+            if (kind == 1)
+            {
+                string pathRoot = Path.GetPathRoot(fileName);
+                DriveInfo info = new DriveInfo(pathRoot);
+                // A file loaded from a fixed drive isn't copied; only a failed copy from a
+                // removable drive stops the read.
+                if ((info.DriveType == DriveType.Removable)
+                    && !CommonClass.CopyFile(fileName, CommonClass.StrDefFolder + "\\VN-D5.xml"))
+                {
+                    MessageBox.Show("別のプロセスで使用中の為" + Environment.NewLine + CommonClass.StrDefFolder + "\\VN-D5.xmlに保存できませんでした。", "ファイル保存失敗", MessageBoxButtons.OK);
+                    return false;
+                }
+            }
+            else
+            {
+                // This step rewrites the file given, not a copy of it.
+                if (!this.ReplaceItem())
+                {
+                    return false;
+                }
+                if (!this.SaveSettingFile(fileName))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private bool SaveSettingFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                this.xmlDoc.Save(fileName);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (Exception exception)
+            {
+                CommonClass.LogOutput(exception.ToString());
+                throw;
+            }
+            return true;
+        }
+
+        private bool SetAlmInf()
+        {
+            string path = string.Empty;
+            for (int i = 0; i < 0x100; i++)
+            {
+                path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/specificText";
+                if (!this.SetStringTag(path, this.Camera[i].Motion.AlarmStr))
+                {
+                    CommonClass.LogOutput(path + "タグがありません。");
+                    return false;
+                }
+                for (int j = 0; j < 4; j++)
+                {
+                    path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1).ToString() + "]/specificText";
+                    if (!this.SetStringTag(path, this.Camera[i].AlmTerm[j].AlarmStr))
+                    {
+                        CommonClass.LogOutput(path + "タグがありません。");
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        private bool SetCamInf()
+        {
+            string path = string.Empty;
+            for (int i = 0; i < 0x100; i++)
+            {
+                path = "//Camera[@ID=" + i.ToString("000") + "]/Title";
+                if (!this.SetStringTag(path, this.Camera[i].CamName))
+                {
+                    CommonClass.LogOutput(path + "タグがありません。");
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private bool SetSeqInf()
+        {
+            string path = string.Empty;
+            for (int i = 0; i < 0x10; i++)
+            {
+                path = "//RegSeq[@ID=" + i.ToString("00") + "]/seqName";
+                if (!this.SetStringTag(path, this.Seq[i].SeqName))
+                {
+                    CommonClass.LogOutput(path + "タグがありません。");
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Updates only the first matching node; returns false for a missing node or a null value,
+        /// and an empty value clears the text.
+        /// </summary>
+        private bool SetStringTag(string path, string value)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(path) || (value == null))
+            {
+                return flag;
+            }
+            try
+            {
+                XmlNodeList list = this.xmlDoc.SelectNodes(path);
+                if (list.Count > 0)
+                {
+                    // Existing entities are decoded first, then all three are re-encoded, so text
+                    // that is already escaped is not escaped twice. For example "a&lt;b" and "a<b"
+                    // both become "a&lt;b".
+                    value = value.Replace("&lt;", "<");
+                    value = value.Replace("&gt;", ">");
+                    value = value.Replace("&amp;", "&");
+                    // & must be escaped before < and >, or the & from their entities would be
+                    // escaped again.
+                    value = value.Replace("&", "&amp;");
+                    value = value.Replace("<", "&lt;");
+                    value = value.Replace(">", "&gt;");
+                    list[0].InnerXml = value;
+                    flag = true;
+                }
+            }
+            catch (Exception exception)
+            {
+                CommonClass.LogOutput(exception.ToString());
+                throw;
+            }
+            return flag;
+        }
+
+        private bool SetViewInf()
+        {
+            string path = string.Empty;
+            for (int i = 0; i < 0x40; i++)
+            {
+                path = "//RegView[@ID=" + i.ToString("00") + "]/viewName";
+                if (!this.SetStringTag(path, this.View[i].ViewName))
+                {
+                    CommonClass.LogOutput(path + "タグがありません。");
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Reloads the file from disk first, so only the names and alarm texts held here replace
+        /// its values and every other tag is kept. A failure partway through leaves the file
+        /// unchanged, because it is saved only at the end.
+        /// </summary>
+        public bool WriteSettingFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return false;
+            }
+            if (!this.LoadSettingFile(fileName))
+            {
+                return false;
+            }
+            if (!this.SetCamInf())
+            {
+                return false;
+            }
+            if (!this.SetViewInf())
+            {
+                return false;
+            }
+            if (!this.SetSeqInf())
+            {
+                return false;
+            }
+            if (!this.SetAlmInf())
+            {
+                return false;
+            }
+            if (!this.SaveSettingFile(fileName))
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public CameraInf[] Camera
+        {
+            get
+            {
+                return this.camera;
+            }
+            set
+            {
+                this.camera = value;
+            }
+        }
+
+        public SeqInf[] Seq
+        {
+            get
+            {
+                return this.seq;
+            }
+            set
+            {
+                this.seq = value;
+            }
+        }
+
+        public ViewInf[] View
+        {
+            get
+            {
+                return this.view;
+            }
+            set
+            {
+                this.view = value;
+            }
+        }
+    }
+}
