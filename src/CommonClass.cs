@@ -5,6 +5,63 @@ using System.Text;
 namespace VN_D5_JapaneseInput
 {
     /// <summary>
+    /// カメラ情報クラス
+    /// </summary>
+    public class CameraInf
+    {
+        private string camName = string.Empty;
+        private int camID;
+        private string camIP = string.Empty;
+        private AlarmInf motion;
+        private AlarmInf[] almTerm = new AlarmInf[CommonClass.MaxAlarmTerm];
+
+        /// <summary>
+        /// カメラ名プロパティ
+        /// </summary>
+        public string CamName
+        {
+            get { return camName; }
+            set { camName = value; }
+        }
+
+        /// <summary>
+        /// カメラIDプロパティ
+        /// </summary>
+        public int CamID
+        {
+            get { return camID; }
+            set { camID = value; }
+        }
+
+        /// <summary>
+        /// カメラIPアドレスプロパティ
+        /// </summary>
+        public string CamIP
+        {
+            get { return camIP; }
+            set { camIP = value; }
+        }
+
+        /// <summary>
+        /// 動き検知通知プロパティ
+        /// </summary>
+        public AlarmInf Motion
+        {
+            get { return motion; }
+            set { motion = value; }
+        }
+
+        /// <summary>
+        /// アラーム端子通知配列プロパティ
+        /// </summary>
+        public AlarmInf[] AlmTerm
+        {
+            get { return almTerm; }
+            set { almTerm = value; }
+        }
+    }
+
+    /// <summary>
     /// シーケンシャル情報クラス
     /// </summary>
     public class SeqInf
