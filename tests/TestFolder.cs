@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
+using VN_D5_JapaneseInput.Stub;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -1,9 +1,11 @@
+// Part of the stand-in for the VN-D5 decoder device, which this project does not have.
 using System.Xml;
 
-namespace VN_D5_JapaneseInput.Tests
+namespace VN_D5_JapaneseInput.Stub
 {
     /// <summary>
-    /// Builds a decoder settings file in code: every tag XmlReadWrite reads, in factory state.
+    /// The decoder's factory settings, built in code: every tag XmlReadWrite reads, with every
+    /// camera, view, sequence and alarm terminal unregistered. The tests build their files on it.
     /// </summary>
     public static class SettingsFile
     {
