@@ -46,7 +46,7 @@ namespace VN_D5_JapaneseInput
             // The version comes from the running assembly's metadata, so it changes with the build
             // and not with this code.
             this.lblVer.Text = "SPL3385 Version" + version;
-            this.lblCorp.Text = "(C)2018 Contoso Works Co.";
+            this.lblCorp.Text = CommonClass.CorpName;
             // The picture reuses the icon associated with this executable, so changing the
             // application icon changes this dialog too.
             Icon icon = Icon.ExtractAssociatedIcon(Process.GetCurrentProcess().MainModule.FileName);

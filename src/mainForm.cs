@@ -902,8 +902,8 @@ namespace VN_D5_JapaneseInput
                 }
                 else if (xmlReadWrite.Seq[no].CamViewNo[i] > 0 && xmlReadWrite.Seq[no].CamViewNo[i] <= 64)      //ビュー取得だったら
                 {
-                    //ビューが登録されているかどうか
-                    if (!JudgeRegView(xmlReadWrite.Seq[no].CamViewNo[i]))
+                    //ビューが登録されているかどうか(ビュー番号は1から)
+                    if (!JudgeRegView(xmlReadWrite.Seq[no].CamViewNo[i] - 1))
                     {
                         continue;
                     }

@@ -52,5 +52,18 @@ namespace VN_D5_JapaneseInput.Tests
                 Assert.Equal("通知0", xml.Camera[0].Motion.AlarmStr);
             }
         }
+
+        [Fact]
+        public void VersionFormShowsProductVersionAndCompany()
+        {
+            using (VersionForm form = new VersionForm())
+            {
+                form.Show();
+                Assert.Equal("VN-D5 日本語入力ツール", Find<Label>(form, "lblProduct").Text);
+                Assert.Equal("SPL3385 Version" + typeof(MainForm).Assembly.GetName().Version, Find<Label>(form, "lblVer").Text);
+                Assert.Equal(CommonClass.CorpName, Find<Label>(form, "lblCorp").Text);
+                Assert.NotNull(Find<PictureBox>(form, "pictureBox1").Image);
+            }
+        }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using System.Xml;
 using VN_D5_JapaneseInput.Stub;
 using Xunit;
@@ -31,25 +29,14 @@ namespace VN_D5_JapaneseInput.Tests
         }
 
         /// <summary>
-        /// Runs the call on this thread and closes each message box it shows; returns their titles.
+        /// Runs the call and closes each message box it shows; returns their titles.
         /// </summary>
         private static List<string> CloseMessageBoxes(Func<bool> call, out bool result)
         {
             List<string> titles = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 300;
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        titles.Add(form.Text);
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                result = call();
-            }
+            bool value = false;
+            TestFolder.WhileModal(form => { titles.Add(form.Text); form.Close(); }, () => value = call());
+            result = value;
             return titles;
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using VN_D5_JapaneseInput.Stub;
 using Xunit;
@@ -42,6 +44,27 @@ namespace VN_D5_JapaneseInput.Tests
         public static void Set(XmlDocument doc, string path, string text)
         {
             doc.SelectSingleNode(path).InnerText = text;
+        }
+
+        /// <summary>
+        /// Runs the call on this thread and hands each form that opens meanwhile (a modal dialog or
+        /// message box) to handle, which must close it.
+        /// </summary>
+        public static void WhileModal(Action<Form> handle, Action call)
+        {
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 300;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        handle(form);
+                    }
+                };
+                timer.Start();
+                call();
+            }
         }
 
         public void Dispose()
