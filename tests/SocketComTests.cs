@@ -11,12 +11,20 @@ namespace VN_D5_JapaneseInput.Tests
     {
         private const string Password = "pass1234";
 
-        private static DecorderServer StartServer(TestFolder folder, string stubFile)
+        /// <summary>
+        /// Starts the stand-in on a free port, serving a copy of the folder's settings file.
+        /// </summary>
+        private static DecorderServer StartServer(TestFolder folder)
         {
-            File.Copy(folder.File, stubFile);
-            DecorderServer server = new DecorderServer(0, Password, stubFile);
+            File.Copy(folder.File, StubFile(folder));
+            DecorderServer server = new DecorderServer(0, Password, StubFile(folder));
             server.Start();
             return server;
+        }
+
+        private static string StubFile(TestFolder folder)
+        {
+            return Path.Combine(folder.Folder, "decoder.xml");
         }
 
         private static DecorderInf Decorder(int port, string password)
@@ -31,12 +39,10 @@ namespace VN_D5_JapaneseInput.Tests
         /// <summary>
         /// Runs the call and closes each message box it shows; returns their titles.
         /// </summary>
-        private static List<string> CloseMessageBoxes(Func<bool> call, out bool result)
+        private static List<string> CloseMessageBoxes(Action call)
         {
             List<string> titles = new List<string>();
-            bool value = false;
-            TestFolder.WhileModal(form => { titles.Add(form.Text); form.Close(); }, () => value = call());
-            result = value;
+            TestFolder.WhileModal(form => { titles.Add(form.Text); form.Close(); }, call);
             return titles;
         }
 
@@ -45,13 +51,12 @@ namespace VN_D5_JapaneseInput.Tests
         {
             using (TestFolder folder = new TestFolder())
             {
-                string stubFile = Path.Combine(folder.Folder, "decoder.xml");
-                DecorderServer server = StartServer(folder, stubFile);
+                DecorderServer server = StartServer(folder);
                 string file = Path.Combine(CommonClass.StrDefFolder, CommonClass.XmlFile);
 
                 Assert.True(new SocketCom().ReadDecorder(Decorder(server.Port, Password), file));
                 server.Stop();
-                Assert.Equal(File.ReadAllBytes(stubFile), File.ReadAllBytes(file));
+                Assert.Equal(File.ReadAllBytes(StubFile(folder)), File.ReadAllBytes(file));
 
                 XmlReadWrite xml = new XmlReadWrite();
                 Assert.True(xml.ReadSettingFile(file, CommonClass.ReadDecorder));
@@ -65,8 +70,7 @@ namespace VN_D5_JapaneseInput.Tests
         {
             using (TestFolder folder = new TestFolder())
             {
-                string stubFile = Path.Combine(folder.Folder, "decoder.xml");
-                DecorderServer server = StartServer(folder, stubFile);
+                DecorderServer server = StartServer(folder);
                 string file = Path.Combine(CommonClass.StrDefFolder, CommonClass.XmlFile);
                 DecorderInf decorder = Decorder(server.Port, Password);
                 SocketCom socketCom = new SocketCom();
@@ -79,7 +83,7 @@ namespace VN_D5_JapaneseInput.Tests
                 Assert.True(socketCom.WriteDecorder(decorder, file));
                 server.Stop();
                 XmlDocument stored = new XmlDocument();
-                stored.Load(stubFile);
+                stored.Load(StubFile(folder));
                 Assert.Equal("裏口", stored.SelectSingleNode("//Camera[@ID=000]/Title").InnerText);
                 Assert.Equal("127.0.0.1", stored.SelectSingleNode("//Network/IP").InnerText);
                 Assert.Equal("0", stored.SelectSingleNode("//MonitorInfo/nHdmiResolution").InnerText);
@@ -91,19 +95,19 @@ namespace VN_D5_JapaneseInput.Tests
         {
             using (TestFolder folder = new TestFolder())
             {
-                string stubFile = Path.Combine(folder.Folder, "decoder.xml");
-                DecorderServer server = StartServer(folder, stubFile);
+                DecorderServer server = StartServer(folder);
                 string file = Path.Combine(CommonClass.StrDefFolder, CommonClass.XmlFile);
-                bool result;
+                bool result = true;
 
-                List<string> titles = CloseMessageBoxes(() => new SocketCom().ReadDecorder(Decorder(server.Port, "wrong"), file), out result);
+                List<string> titles = CloseMessageBoxes(() => result = new SocketCom().ReadDecorder(Decorder(server.Port, "wrong"), file));
                 Assert.False(result);
                 Assert.Equal(new[] { CommonClass.TitleAuthErr }, titles);
                 Assert.False(File.Exists(file));
 
                 int port = server.Port;
                 server.Stop();
-                titles = CloseMessageBoxes(() => new SocketCom().WriteDecorder(Decorder(port, Password), folder.File), out result);
+                result = true;
+                titles = CloseMessageBoxes(() => result = new SocketCom().WriteDecorder(Decorder(port, Password), folder.File));
                 Assert.False(result);
                 Assert.Equal(new[] { CommonClass.TitleConnectErr }, titles);
             }
