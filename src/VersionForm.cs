@@ -49,8 +49,11 @@ namespace VN_D5_JapaneseInput
             this.lblCorp.Text = CommonClass.CorpName;
             // The picture reuses the icon associated with this executable, so changing the
             // application icon changes this dialog too.
-            Icon icon = Icon.ExtractAssociatedIcon(Process.GetCurrentProcess().MainModule.FileName);
-            this.pictureBox1.Image = icon.ToBitmap();
+            using (Process process = Process.GetCurrentProcess())
+            using (Icon icon = Icon.ExtractAssociatedIcon(process.MainModule.FileName))
+            {
+                this.pictureBox1.Image = icon.ToBitmap();
+            }
         }
 
         private void InitializeComponent()
