@@ -65,8 +65,8 @@ namespace VN_D5_JapaneseInput
                     CommonClass.LogOutput(str + "タグがありません。");
                     return false;
                 }
-                // Convert.ToInt32 throws on non-numeric text; only a missing tag is turned into a
-                // false return.
+                // Convert.ToInt32 throws on non-numeric text; ReadSettingFile turns that, like a
+                // missing tag, into a false return.
                 this.Camera[i].Motion.UseEnable = Convert.ToInt32(str2);
                 str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bSpecifyText";
                 str2 = this.GetStringTag(str);
@@ -319,32 +319,45 @@ namespace VN_D5_JapaneseInput
             form.Show();
             // DoEvents lets the progress window paint before the long synchronous parsing starts.
             Application.DoEvents();
-            form.ProVal = 0;
-            if (!this.GetCamInf())
+            try
+            {
+                form.ProVal = 0;
+                if (!this.GetCamInf())
+                {
+                    form.Close();
+                    return false;
+                }
+                // Progress advances by 25 after each completed section.
+                form.ProVal = 0x19;
+                if (!this.GetViewInf())
+                {
+                    form.Close();
+                    return false;
+                }
+                form.ProVal = 0x32;
+                if (!this.GetSeqInf())
+                {
+                    form.Close();
+                    return false;
+                }
+                form.ProVal = 0x4b;
+                if (!this.GetAlmInf())
+                {
+                    form.Close();
+                    return false;
+                }
+                form.Close();
+            }
+            catch (FormatException)
             {
                 form.Close();
                 return false;
             }
-            // Progress advances by 25 after each completed section.
-            form.ProVal = 0x19;
-            if (!this.GetViewInf())
+            catch (OverflowException)
             {
                 form.Close();
                 return false;
             }
-            form.ProVal = 0x32;
-            if (!this.GetSeqInf())
-            {
-                form.Close();
-                return false;
-            }
-            form.ProVal = 0x4b;
-            if (!this.GetAlmInf())
-            {
-                form.Close();
-                return false;
-            }
-            form.Close();
             if (kind == 1)
             {
                 string pathRoot = Path.GetPathRoot(fileName);
