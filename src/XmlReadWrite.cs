@@ -361,10 +361,11 @@ namespace VN_D5_JapaneseInput
             if (kind == 1)
             {
                 string pathRoot = Path.GetPathRoot(fileName);
-                DriveInfo info = new DriveInfo(pathRoot);
-                // A file loaded from a fixed drive isn't copied; only a failed copy from a
+                // DriveInfo takes no share root (\\server\share); a share is never removable.
+                DriveInfo info = pathRoot.StartsWith("\\\\") ? null : new DriveInfo(pathRoot);
+                // A file loaded from a fixed drive or a share isn't copied; only a failed copy from a
                 // removable drive stops the read.
-                if ((info.DriveType == DriveType.Removable)
+                if ((info != null && info.DriveType == DriveType.Removable)
                     && !CommonClass.CopyFile(fileName, CommonClass.StrDefFolder + "\\VN-D5.xml"))
                 {
                     MessageBox.Show("別のプロセスで使用中の為" + Environment.NewLine + CommonClass.StrDefFolder + "\\VN-D5.xmlに保存できませんでした。", "ファイル保存失敗", MessageBoxButtons.OK);
