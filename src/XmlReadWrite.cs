@@ -11,9 +11,9 @@ namespace VN_D5_JapaneseInput
     /// </summary>
     public class XmlReadWrite
     {
-        private CameraInf[] camera = new CameraInf[0x100];
-        private SeqInf[] seq = new SeqInf[0x10];
-        private ViewInf[] view = new ViewInf[0x40];
+        private CameraInf[] camera = new CameraInf[CommonClass.MaxCamera];
+        private SeqInf[] seq = new SeqInf[CommonClass.MaxSeq];
+        private ViewInf[] view = new ViewInf[CommonClass.MaxView];
         private XmlDocument xmlDoc;
 
         public XmlReadWrite()
@@ -27,22 +27,22 @@ namespace VN_D5_JapaneseInput
             // External resolution is turned off, so loading a file never fetches DTDs or entities
             // it refers to.
             this.xmlDoc.XmlResolver = null;
-            for (int i = 0; i < 0x100; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 this.camera[i] = new CameraInf();
                 this.camera[i].Motion = new AlarmInf();
-                for (int j = 0; j < 4; j++)
+                for (int j = 0; j < CommonClass.MaxAlarmTerm; j++)
                 {
                     // Every camera gets one motion entry and four alarm-terminal entries before
                     // any read, so the Get methods can assign fields without null checks.
                     this.camera[i].AlmTerm[j] = new AlarmInf();
                 }
             }
-            for (int k = 0; k < 0x40; k++)
+            for (int k = 0; k < CommonClass.MaxView; k++)
             {
                 this.view[k] = new ViewInf();
             }
-            for (int m = 0; m < 0x10; m++)
+            for (int m = 0; m < CommonClass.MaxSeq; m++)
             {
                 this.seq[m] = new SeqInf();
             }
@@ -55,7 +55,7 @@ namespace VN_D5_JapaneseInput
         {
             string str = string.Empty;
             string str2 = string.Empty;
-            for (int i = 0; i < 0x100; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 // Camera IDs are written with three digits, so camera 5 is matched as "005".
                 str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bEnable";
@@ -84,7 +84,7 @@ namespace VN_D5_JapaneseInput
                     return false;
                 }
                 this.Camera[i].Motion.AlarmStr = str2;
-                for (int j = 0; j < 4; j++)
+                for (int j = 0; j < CommonClass.MaxAlarmTerm; j++)
                 {
                     str = string.Concat(new object[] { "//IPCAlarm[@ID=", i.ToString("000"), "]/stAlarmTerminal[@ID=", j + 1, "]/bEnable" });
                     str2 = this.GetStringTag(str);
@@ -119,7 +119,7 @@ namespace VN_D5_JapaneseInput
         {
             string str = string.Empty;
             string str2 = string.Empty;
-            for (int i = 0; i < 0x100; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 str = "//Camera[@ID=" + i.ToString("000") + "]/Title";
                 str2 = this.GetStringTag(str);
@@ -146,7 +146,7 @@ namespace VN_D5_JapaneseInput
         {
             string str = string.Empty;
             string str2 = string.Empty;
-            for (int i = 0; i < 0x10; i++)
+            for (int i = 0; i < CommonClass.MaxSeq; i++)
             {
                 // Sequence and view IDs use two digits, unlike the three-digit camera IDs.
                 str = "//RegSeq[@ID=" + i.ToString("00") + "]/seqName";
@@ -167,7 +167,7 @@ namespace VN_D5_JapaneseInput
                 }
                 this.Seq[i].Pattern = Convert.ToInt32(str2);
                 // Every sequence always reads 16 display slots, whatever its split pattern.
-                for (int j = 0; j < 0x10; j++)
+                for (int j = 0; j < CommonClass.Max1SeqCamView; j++)
                 {
                     str = "//RegSeq[@ID=" + i.ToString("00") + "]/regDisp[@ID=" + j.ToString("00") + "]";
                     str2 = this.GetStringTag(str);
@@ -218,7 +218,7 @@ namespace VN_D5_JapaneseInput
         {
             string str = string.Empty;
             string str2 = string.Empty;
-            for (int i = 0; i < 0x40; i++)
+            for (int i = 0; i < CommonClass.MaxView; i++)
             {
                 str = "//RegView[@ID=" + i.ToString("00") + "]/viewName";
                 str2 = this.GetStringTag(str);
@@ -307,7 +307,7 @@ namespace VN_D5_JapaneseInput
         public bool ReadSettingFile(string fileName, int kind)
         {
             if (string.IsNullOrEmpty(fileName)
-                || (kind != 1 && kind != 2))
+                || (kind != CommonClass.ReadFile && kind != CommonClass.ReadDecorder))
             {
                 return false;
             }
@@ -321,26 +321,26 @@ namespace VN_D5_JapaneseInput
             Application.DoEvents();
             try
             {
-                form.ProVal = 0;
+                form.ProVal = CommonClass.ProBar0;
                 if (!this.GetCamInf())
                 {
                     form.Close();
                     return false;
                 }
                 // Progress advances by 25 after each completed section.
-                form.ProVal = 0x19;
+                form.ProVal = CommonClass.ProBar25;
                 if (!this.GetViewInf())
                 {
                     form.Close();
                     return false;
                 }
-                form.ProVal = 0x32;
+                form.ProVal = CommonClass.ProBar50;
                 if (!this.GetSeqInf())
                 {
                     form.Close();
                     return false;
                 }
-                form.ProVal = 0x4b;
+                form.ProVal = CommonClass.ProBar75;
                 if (!this.GetAlmInf())
                 {
                     form.Close();
@@ -358,7 +358,7 @@ namespace VN_D5_JapaneseInput
                 form.Close();
                 return false;
             }
-            if (kind == 1)
+            if (kind == CommonClass.ReadFile)
             {
                 string pathRoot = Path.GetPathRoot(fileName);
                 // DriveInfo takes no share root (\\server\share); a share is never removable.
@@ -412,7 +412,7 @@ namespace VN_D5_JapaneseInput
         private bool SetAlmInf()
         {
             string path = string.Empty;
-            for (int i = 0; i < 0x100; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/specificText";
                 if (!this.SetStringTag(path, this.Camera[i].Motion.AlarmStr))
@@ -420,7 +420,7 @@ namespace VN_D5_JapaneseInput
                     CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                for (int j = 0; j < 4; j++)
+                for (int j = 0; j < CommonClass.MaxAlarmTerm; j++)
                 {
                     path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1).ToString() + "]/specificText";
                     if (!this.SetStringTag(path, this.Camera[i].AlmTerm[j].AlarmStr))
@@ -436,7 +436,7 @@ namespace VN_D5_JapaneseInput
         private bool SetCamInf()
         {
             string path = string.Empty;
-            for (int i = 0; i < 0x100; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 path = "//Camera[@ID=" + i.ToString("000") + "]/Title";
                 if (!this.SetStringTag(path, this.Camera[i].CamName))
@@ -451,7 +451,7 @@ namespace VN_D5_JapaneseInput
         private bool SetSeqInf()
         {
             string path = string.Empty;
-            for (int i = 0; i < 0x10; i++)
+            for (int i = 0; i < CommonClass.MaxSeq; i++)
             {
                 path = "//RegSeq[@ID=" + i.ToString("00") + "]/seqName";
                 if (!this.SetStringTag(path, this.Seq[i].SeqName))
@@ -505,7 +505,7 @@ namespace VN_D5_JapaneseInput
         private bool SetViewInf()
         {
             string path = string.Empty;
-            for (int i = 0; i < 0x40; i++)
+            for (int i = 0; i < CommonClass.MaxView; i++)
             {
                 path = "//RegView[@ID=" + i.ToString("00") + "]/viewName";
                 if (!this.SetStringTag(path, this.View[i].ViewName))
