@@ -53,63 +53,63 @@ namespace VN_D5_JapaneseInput
         /// </summary>
         private bool GetAlmInf()
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string path = string.Empty;
+            string value = string.Empty;
             for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 // Camera IDs are written with three digits, so camera 5 is matched as "005".
-                str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bEnable";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bEnable";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
                 // Convert.ToInt32 throws on non-numeric text; ReadSettingFile turns that, like a
                 // missing tag, into a false return.
-                this.Camera[i].Motion.UseEnable = Convert.ToInt32(str2);
-                str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bSpecifyText";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                this.Camera[i].Motion.UseEnable = Convert.ToInt32(value);
+                path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/bSpecifyText";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.Camera[i].Motion.StrEnable = Convert.ToInt32(str2);
-                str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/specificText";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                this.Camera[i].Motion.StrEnable = Convert.ToInt32(value);
+                path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=0]/specificText";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.Camera[i].Motion.AlarmStr = str2;
+                this.Camera[i].Motion.AlarmStr = value;
                 for (int j = 0; j < CommonClass.MaxAlarmTerm; j++)
                 {
-                    str = string.Concat(new object[] { "//IPCAlarm[@ID=", i.ToString("000"), "]/stAlarmTerminal[@ID=", j + 1, "]/bEnable" });
-                    str2 = this.GetStringTag(str);
-                    if (str2 == null)
+                    path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1) + "]/bEnable";
+                    value = this.GetStringTag(path);
+                    if (value == null)
                     {
-                        CommonClass.LogOutput(str + "タグがありません。");
+                        CommonClass.LogOutput(path + "タグがありません。");
                         return false;
                     }
-                    this.Camera[i].AlmTerm[j].UseEnable = Convert.ToInt32(str2);
-                    str = string.Concat(new object[] { "//IPCAlarm[@ID=", i.ToString("000"), "]/stAlarmTerminal[@ID=", j + 1, "]/bSpecifyText" });
-                    str2 = this.GetStringTag(str);
-                    if (str2 == null)
+                    this.Camera[i].AlmTerm[j].UseEnable = Convert.ToInt32(value);
+                    path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1) + "]/bSpecifyText";
+                    value = this.GetStringTag(path);
+                    if (value == null)
                     {
-                        CommonClass.LogOutput(str + "タグがありません。");
+                        CommonClass.LogOutput(path + "タグがありません。");
                         return false;
                     }
-                    this.Camera[i].AlmTerm[j].StrEnable = Convert.ToInt32(str2);
-                    str = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1).ToString() + "]/specificText";
-                    str2 = this.GetStringTag(str);
-                    if (str2 == null)
+                    this.Camera[i].AlmTerm[j].StrEnable = Convert.ToInt32(value);
+                    path = "//IPCAlarm[@ID=" + i.ToString("000") + "]/stAlarmTerminal[@ID=" + (j + 1).ToString() + "]/specificText";
+                    value = this.GetStringTag(path);
+                    if (value == null)
                     {
-                        CommonClass.LogOutput(str + "タグがありません。");
+                        CommonClass.LogOutput(path + "タグがありません。");
                         return false;
                     }
-                    this.Camera[i].AlmTerm[j].AlarmStr = str2;
+                    this.Camera[i].AlmTerm[j].AlarmStr = value;
                 }
             }
             return true;
@@ -117,66 +117,66 @@ namespace VN_D5_JapaneseInput
 
         private bool GetCamInf()
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string path = string.Empty;
+            string value = string.Empty;
             for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
-                str = "//Camera[@ID=" + i.ToString("000") + "]/Title";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//Camera[@ID=" + i.ToString("000") + "]/Title";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.Camera[i].CamName = str2;
+                this.Camera[i].CamName = value;
                 this.Camera[i].CamID = i;
-                str = "//Camera[@ID=" + i.ToString("000") + "]/Hostname";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//Camera[@ID=" + i.ToString("000") + "]/Hostname";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.Camera[i].CamIP = str2;
+                this.Camera[i].CamIP = value;
             }
             return true;
         }
 
         private bool GetSeqInf()
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string path = string.Empty;
+            string value = string.Empty;
             for (int i = 0; i < CommonClass.MaxSeq; i++)
             {
                 // Sequence and view IDs use two digits, unlike the three-digit camera IDs.
-                str = "//RegSeq[@ID=" + i.ToString("00") + "]/seqName";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//RegSeq[@ID=" + i.ToString("00") + "]/seqName";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.Seq[i].SeqName = str2;
+                this.Seq[i].SeqName = value;
                 this.Seq[i].SeqNo = i;
-                str = "//RegSeq[@ID=" + i.ToString("00") + "]/splitPattern";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//RegSeq[@ID=" + i.ToString("00") + "]/splitPattern";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.Seq[i].Pattern = Convert.ToInt32(str2);
+                this.Seq[i].Pattern = Convert.ToInt32(value);
                 // Every sequence always reads 16 display slots, whatever its split pattern.
                 for (int j = 0; j < CommonClass.Max1SeqCamView; j++)
                 {
-                    str = "//RegSeq[@ID=" + i.ToString("00") + "]/regDisp[@ID=" + j.ToString("00") + "]";
-                    str2 = this.GetStringTag(str);
-                    if (str2 == null)
+                    path = "//RegSeq[@ID=" + i.ToString("00") + "]/regDisp[@ID=" + j.ToString("00") + "]";
+                    value = this.GetStringTag(path);
+                    if (value == null)
                     {
-                        CommonClass.LogOutput(str + "タグがありません。");
+                        CommonClass.LogOutput(path + "タグがありません。");
                         return false;
                     }
-                    this.Seq[i].CamViewNo[j] = Convert.ToInt32(str2);
+                    this.Seq[i].CamViewNo[j] = Convert.ToInt32(value);
                 }
             }
             return true;
@@ -216,39 +216,39 @@ namespace VN_D5_JapaneseInput
 
         private bool GetViewInf()
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string path = string.Empty;
+            string value = string.Empty;
             for (int i = 0; i < CommonClass.MaxView; i++)
             {
-                str = "//RegView[@ID=" + i.ToString("00") + "]/viewName";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//RegView[@ID=" + i.ToString("00") + "]/viewName";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.View[i].ViewName = str2;
+                this.View[i].ViewName = value;
                 this.View[i].ViewNo = i;
-                str = "//RegView[@ID=" + i.ToString("00") + "]/splitPattern";
-                str2 = this.GetStringTag(str);
-                if (str2 == null)
+                path = "//RegView[@ID=" + i.ToString("00") + "]/splitPattern";
+                value = this.GetStringTag(path);
+                if (value == null)
                 {
-                    CommonClass.LogOutput(str + "タグがありません。");
+                    CommonClass.LogOutput(path + "タグがありません。");
                     return false;
                 }
-                this.View[i].Pattern = Convert.ToInt32(str2);
+                this.View[i].Pattern = Convert.ToInt32(value);
                 // Only the first Pattern camera slots are read, so Pattern must not exceed the
                 // length of CamNo.
                 for (int j = 0; j < this.View[i].Pattern; j++)
                 {
-                    str = string.Concat(new object[] { "//RegView[@ID=", i.ToString("00"), "]/regCam[@ID=", j.ToString("00"), "]" });
-                    str2 = this.GetStringTag(str);
-                    if (str2 == null)
+                    path = "//RegView[@ID=" + i.ToString("00") + "]/regCam[@ID=" + j.ToString("00") + "]";
+                    value = this.GetStringTag(path);
+                    if (value == null)
                     {
-                        CommonClass.LogOutput(str + "タグがありません。");
+                        CommonClass.LogOutput(path + "タグがありません。");
                         return false;
                     }
-                    this.View[i].CamNo[j] = Convert.ToInt32(str2);
+                    this.View[i].CamNo[j] = Convert.ToInt32(value);
                 }
             }
             return true;
@@ -469,10 +469,10 @@ namespace VN_D5_JapaneseInput
         /// </summary>
         private bool SetStringTag(string path, string value)
         {
-            bool flag = false;
+            bool bRes = false;
             if (string.IsNullOrEmpty(path) || (value == null))
             {
-                return flag;
+                return bRes;
             }
             try
             {
@@ -491,7 +491,7 @@ namespace VN_D5_JapaneseInput
                     value = value.Replace("<", "&lt;");
                     value = value.Replace(">", "&gt;");
                     list[0].InnerXml = value;
-                    flag = true;
+                    bRes = true;
                 }
             }
             catch (Exception exception)
@@ -499,7 +499,7 @@ namespace VN_D5_JapaneseInput
                 CommonClass.LogOutput(exception.ToString());
                 throw;
             }
-            return flag;
+            return bRes;
         }
 
         private bool SetViewInf()
