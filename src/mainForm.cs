@@ -57,7 +57,7 @@ namespace VN_D5_JapaneseInput
             {
                 CommonClass.StrDefFolder = System.Windows.Forms.Application.StartupPath;
             }
-            this.TabControl1.SelectedIndex = 0;
+            this.TabControl1.SelectedIndex = CommonClass.CameraTabIdx;
 		}
 
         /// <summary>
@@ -227,16 +227,16 @@ namespace VN_D5_JapaneseInput
             // alarms. Focus moves to that page's list so keyboard selection works at once.
             switch (this.TabControl1.SelectedIndex)
             {
-                case 0:
+                case CommonClass.CameraTabIdx:
                     this.lvCam.Select();
                     break;
-                case 1:
+                case CommonClass.ViewTabIdx:
                     this.lvView.Select();
                     break;
-                case 2:
+                case CommonClass.SeqTabIdx:
                     this.lvSeq.Select();
                     break;
-                case 3:
+                case CommonClass.AlarmTabIdx:
                     this.lvAlm.Select();
                     break;
             }
@@ -251,7 +251,7 @@ namespace VN_D5_JapaneseInput
         {
             // The prompt appears only after something has been loaded, edited, and not yet saved
             // or written to the decoder.
-            if (loaded != 0 && changed && !saved)
+            if (loaded != CommonClass.ReadNone && changed && !saved)
             {
                 //編集したが設定ファイルが保存されていない場合の確認
                 if (MessageBox.Show("設定ファイルが保存されていません。" + Environment.NewLine +
@@ -264,7 +264,7 @@ namespace VN_D5_JapaneseInput
             }
 
             //初期表示フォルダ/ファイルの指定
-            if (loaded != 0)
+            if (loaded != CommonClass.ReadNone)
             {
                 // The last file may have been moved or deleted since it was read. In that case the
                 // dialog falls back to the default folder and name.
@@ -291,13 +291,13 @@ namespace VN_D5_JapaneseInput
                 this.Enabled = false;
                 // The window is disabled during the read so no list event can touch half-loaded
                 // data. It is re-enabled on both result paths.
-                if (xmlReadWrite.ReadSettingFile(this.openFileDlg.FileName, 1))
+                if (xmlReadWrite.ReadSettingFile(this.openFileDlg.FileName, CommonClass.ReadFile))
                 {
                     this.Enabled = true;
                     // The path is recorded only after a successful read, so a rejected file does
                     // not replace the current one.
                     curSettingFile = this.openFileDlg.FileName;
-                    AfterReadSetting(1);
+                    AfterReadSetting(CommonClass.ReadFile);
                 }
                 else
                 {
@@ -374,7 +374,7 @@ namespace VN_D5_JapaneseInput
         /// <param name="e">イベントによって発生する引数</param>
         private void MenuItemDecImp_Click(object sender, EventArgs e)
         {
-            if (loaded != 0 && changed && !saved)
+            if (loaded != CommonClass.ReadNone && changed && !saved)
             {
                 //編集したが設定ファイルが保存されていない場合の確認
                 if (MessageBox.Show("設定ファイルが保存されていません。" + Environment.NewLine +
@@ -408,12 +408,12 @@ namespace VN_D5_JapaneseInput
                 }
                 //読み出したファイルを表示する
                 this.Enabled = false;
-                if(xmlReadWrite.ReadSettingFile(sfn, 2))
+                if(xmlReadWrite.ReadSettingFile(sfn, CommonClass.ReadDecorder))
                 {
                     this.Enabled = true;
                     MessageBox.Show("読み出しが完了しました。", "確認");
                     curSettingFile = sfn;
-                    AfterReadSetting(2);
+                    AfterReadSetting(CommonClass.ReadDecorder);
                 }
                 else
                 {
@@ -437,7 +437,7 @@ namespace VN_D5_JapaneseInput
             DecorderInputForm decorderInputForm = new DecorderInputForm();
             // After a load from the decoder, the IP is locked so the settings are written back to
             // the same decoder they came from.
-            if (loaded == 2)
+            if (loaded == CommonClass.ReadDecorder)
                 this.decorder.DecIPReadOnly = true;
             else
                 this.decorder.DecIPReadOnly = false;
@@ -506,7 +506,7 @@ namespace VN_D5_JapaneseInput
         private void MenuItemEnd_Click(object sender, EventArgs e)
         {
             //手続き上の設定ファイル変更を加え保存してない場合の確認ダイアログ
-            if (loaded != 0 && changed && !saved)
+            if (loaded != CommonClass.ReadNone && changed && !saved)
             {
                 if (MessageBox.Show("設定ファイルが保存されていません。" + Environment.NewLine +
                                     "終了してもよろしいですか？", "確認",
@@ -565,7 +565,7 @@ namespace VN_D5_JapaneseInput
             }
 
             //終了していい場合抜ける
-            if (loaded != 0 && changed && !saved)
+            if (loaded != CommonClass.ReadNone && changed && !saved)
             {
                 //手続き上の設定ファイル変更を加え保存してない場合の確認ダイアログ
                 if (MessageBox.Show("設定ファイルが保存されていません。" + Environment.NewLine +
@@ -627,7 +627,7 @@ namespace VN_D5_JapaneseInput
         private void SetListView()
         {
             //各ListViewに設定を表示
-            for (int i = 0; i < 256; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 // The displayed number is the stored zero-based ID plus one, padded to three
                 // digits. For example, ID 0 shows as "001".
@@ -642,7 +642,7 @@ namespace VN_D5_JapaneseInput
                 }
 
             }
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < CommonClass.MaxView; i++)
             {
                 this.lvView.Items.Add("No.", ((xmlReadWrite.View[i].ViewNo + 1).ToString("000")), 0);
                 this.lvView.Items[i].SubItems.Add(xmlReadWrite.View[i].ViewName);
@@ -653,7 +653,7 @@ namespace VN_D5_JapaneseInput
                 }
 
             }
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < CommonClass.MaxSeq; i++)
             {
                 this.lvSeq.Items.Add("No.", ((xmlReadWrite.Seq[i].SeqNo + 1).ToString("000")), 0);
                 this.lvSeq.Items[i].SubItems.Add(xmlReadWrite.Seq[i].SeqName);
@@ -664,7 +664,7 @@ namespace VN_D5_JapaneseInput
                 }
 
             }
-            for (int i = 0; i < 256; i++)
+            for (int i = 0; i < CommonClass.MaxCamera; i++)
             {
                 this.lvAlm.Items.Add("No.", ((xmlReadWrite.Camera[i].CamID + 1).ToString("000")), 0);
                 this.lvAlm.Items[i].SubItems.Add(xmlReadWrite.Camera[i].CamName);
@@ -802,7 +802,7 @@ namespace VN_D5_JapaneseInput
 
             // IDs outside 0 to 255 return false here, so callers may pass unchecked indexes and
             // IDs.
-            if (id < 0 || id >= 256)
+            if (id < 0 || id >= CommonClass.MaxCamera)
             {
                 return jugeReg;
             }
@@ -825,17 +825,17 @@ namespace VN_D5_JapaneseInput
         {
             bool jugeReg = false;
 
-            if (no < 0 || no >= 64)
+            if (no < 0 || no >= CommonClass.MaxView)
             {
                 return jugeReg;
             }
 
             //登録されているかどうか
-            if (xmlReadWrite.View[no].Pattern != 4
-                && xmlReadWrite.View[no].Pattern != 6
-                && xmlReadWrite.View[no].Pattern != 9
-                && xmlReadWrite.View[no].Pattern != 12
-                && xmlReadWrite.View[no].Pattern != 16)
+            if (xmlReadWrite.View[no].Pattern != CommonClass.DivPattern4
+                && xmlReadWrite.View[no].Pattern != CommonClass.DivPattern6
+                && xmlReadWrite.View[no].Pattern != CommonClass.DivPattern9
+                && xmlReadWrite.View[no].Pattern != CommonClass.DivPattern12
+                && xmlReadWrite.View[no].Pattern != CommonClass.DivPattern16)
             {
                 return jugeReg;
             }
@@ -863,18 +863,18 @@ namespace VN_D5_JapaneseInput
         {
             bool jugeReg = false;
 
-            if (no < 0 || no >= 16)
+            if (no < 0 || no >= CommonClass.MaxSeq)
             {
                 return jugeReg;
             }
 
             //登録されているかどうか
-            if (xmlReadWrite.Seq[no].Pattern != 1
-                && xmlReadWrite.Seq[no].Pattern != 4
-                && xmlReadWrite.Seq[no].Pattern != 6
-                && xmlReadWrite.Seq[no].Pattern != 9
-                && xmlReadWrite.Seq[no].Pattern != 12
-                && xmlReadWrite.Seq[no].Pattern != 16)
+            if (xmlReadWrite.Seq[no].Pattern != CommonClass.DivPattern1
+                && xmlReadWrite.Seq[no].Pattern != CommonClass.DivPattern4
+                && xmlReadWrite.Seq[no].Pattern != CommonClass.DivPattern6
+                && xmlReadWrite.Seq[no].Pattern != CommonClass.DivPattern9
+                && xmlReadWrite.Seq[no].Pattern != CommonClass.DivPattern12
+                && xmlReadWrite.Seq[no].Pattern != CommonClass.DivPattern16)
             {
                 return jugeReg;
             }
@@ -882,17 +882,17 @@ namespace VN_D5_JapaneseInput
             // Every one of the 16 slots is scanned, whatever the pattern. A slot holding -1 is
             // unused and skipped, so one registered camera or view anywhere makes the whole
             // sequence count as registered.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < CommonClass.Max1SeqCamView; i++)
             {
-                if (xmlReadWrite.Seq[no].CamViewNo[i] == -1)        //未使用だったらスルー
+                if (xmlReadWrite.Seq[no].CamViewNo[i] == CommonClass.UnRegistered)        //未使用だったらスルー
                 {
                     continue;
                 }
-                else if(xmlReadWrite.Seq[no].Pattern == 1)      //個別カメラの場合
+                else if(xmlReadWrite.Seq[no].Pattern == CommonClass.DivPattern1)      //個別カメラの場合
                 {
                     //カメラが範囲内かどうかと登録されているカメラかどうか
                     if (xmlReadWrite.Seq[no].CamViewNo[i] < 0
-                        || xmlReadWrite.Seq[no].CamViewNo[i] >= 256
+                        || xmlReadWrite.Seq[no].CamViewNo[i] >= CommonClass.MaxCamera
                         || !JudgeRegCam(xmlReadWrite.Seq[no].CamViewNo[i]))
                     {
                         continue;
@@ -900,7 +900,7 @@ namespace VN_D5_JapaneseInput
                     jugeReg = true;
                     break;
                 }
-                else if (xmlReadWrite.Seq[no].CamViewNo[i] > 0 && xmlReadWrite.Seq[no].CamViewNo[i] <= 64)      //ビュー取得だったら
+                else if (xmlReadWrite.Seq[no].CamViewNo[i] > 0 && xmlReadWrite.Seq[no].CamViewNo[i] <= CommonClass.MaxView)      //ビュー取得だったら
                 {
                     //ビューが登録されているかどうか(ビュー番号は1から)
                     if (!JudgeRegView(xmlReadWrite.Seq[no].CamViewNo[i] - 1))
@@ -940,15 +940,15 @@ namespace VN_D5_JapaneseInput
             // The fixed-view number packs a split pattern into the thousands and a page number
             // into the rest. For example, 4003 gives pattern 4 and page 3, so cameras 12 to 15 are
             // checked.
-            pt = viewNo / 1000;
+            pt = viewNo / CommonClass.DefViewComp;
             switch(pt)
             {
-                case 4:
-                case 6:
-                case 9:
-                case 12:
-                case 16:
-                    vn = viewNo % 1000;
+                case CommonClass.DivPattern4:
+                case CommonClass.DivPattern6:
+                case CommonClass.DivPattern9:
+                case CommonClass.DivPattern12:
+                case CommonClass.DivPattern16:
+                    vn = viewNo % CommonClass.DefViewComp;
                     // A negative viewNo gives a negative remainder in C#. That case returns false
                     // here instead of reaching the loop with a negative start index.
                     if(vn < 0) return jugeReg;
@@ -956,7 +956,7 @@ namespace VN_D5_JapaneseInput
                     ed = pt * (vn + 1);
                     // With 16 splits, page 15 covers cameras 240 to 255. Higher pages are cut off
                     // at 256 here so the camera array is never read past its end.
-                    if (ed > 256) ed = 256;
+                    if (ed > CommonClass.MaxCamera) ed = CommonClass.MaxCamera;
                     for(int i = si; i < ed; i++)
                     {
                         if (JudgeRegCam(xmlReadWrite.Camera[i].CamID))
@@ -981,9 +981,9 @@ namespace VN_D5_JapaneseInput
             //入力チェック
             switch (type)
             {
-                case 1:
+                case CommonClass.ReadFile:
                     break;
-                case 2:
+                case CommonClass.ReadDecorder:
                     break;
                 default:
                     return;
@@ -992,16 +992,16 @@ namespace VN_D5_JapaneseInput
             // The first successful load enables save and write-to-decoder and widens the name
             // columns. Later loads only clear the old rows, because SetListView adds rows rather
             // than replacing them.
-            if (loaded == 0)
+            if (loaded == CommonClass.ReadNone)
             {
                 //程が初めてだったら設定ファイル保存と設定をデコーダーへ反映する
                 //メニューを有効にする
                 this.MenuItemFileWrite.Enabled = true;
                 this.MenuItemDecExp.Enabled = true;
 
-                this.lvCam.Columns[1].Width = 300;
-                this.lvView.Columns[1].Width = 300;
-                this.lvAlm.Columns[1].Width = 300;
+                this.lvCam.Columns[1].Width = CommonClass.WidthBar;
+                this.lvView.Columns[1].Width = CommonClass.WidthBar;
+                this.lvAlm.Columns[1].Width = CommonClass.WidthBar;
             }
             else
             {
@@ -1026,7 +1026,7 @@ namespace VN_D5_JapaneseInput
             this.lvSeq.Items[0].Selected = true;
             this.lvAlm.Items[0].Selected = true;
 
-            this.TabControl1.SelectedIndex = 0;
+            this.TabControl1.SelectedIndex = CommonClass.CameraTabIdx;
 
             //ListView上のフォーカスを修正
             this.lvCam.Select();
