@@ -9,7 +9,7 @@ namespace VN_D5_JapaneseInput
         private string decIP = string.Empty;
         private bool decIPReadOnly;
         private string password = string.Empty;
-        private int portNo = 80;
+        private int portNo = CommonClass.DefPortNo;
         private string userName = "admin";
 
         public string DecIP

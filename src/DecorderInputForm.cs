@@ -25,17 +25,17 @@ namespace VN_D5_JapaneseInput
         /// </summary>
         private bool ChkPassword(string strPassword)
         {
-            bool flag = false;
+            bool bRes = false;
             if (!string.IsNullOrEmpty(strPassword))
             {
                 Encoding encoding = Encoding.GetEncoding("Shift_JIS");
                 int byteCount = encoding.GetByteCount(strPassword);
                 if (strPassword.Length == byteCount)
                 {
-                    flag = true;
+                    bRes = true;
                 }
             }
-            return flag;
+            return bRes;
         }
 
         /// <summary>
@@ -48,42 +48,38 @@ namespace VN_D5_JapaneseInput
             {
                 return string.Empty;
             }
-            string str2 = address;
-            char[] separator = new char[] { '.' };
-            string[] strArray = str2.Split(separator);
+            string[] strArray = address.Split('.');
             // Exactly four dot-separated parts are required, so "1.2.3" and "1.2.3.4.5" are both
             // rejected.
             if (strArray.Length != 4)
             {
                 return string.Empty;
             }
-            bool flag = true;
-            string str3 = string.Empty;
+            string strAddress = string.Empty;
             for (int i = 0; i < 4; i++)
             {
                 if (i > 0)
                 {
-                    str3 = str3 + ".";
+                    strAddress = strAddress + ".";
                 }
                 int result = 0;
                 // TryParse accepts a leading sign or surrounding spaces, and rebuilding from the
                 // parsed value normalises them, so " 010" becomes "10".
-                flag = int.TryParse(strArray[i], out result);
-                if (!flag)
+                if (!int.TryParse(strArray[i], out result))
                 {
                     return string.Empty;
                 }
-                if ((result < 0) || (result > 0xff))
+                if ((result < CommonClass.MinIP) || (result > CommonClass.MaxIP))
                 {
                     return string.Empty;
                 }
-                if ((i == 0) && (result > 0xdf))
+                if ((i == 0) && (result > CommonClass.MaxIPFst))
                 {
                     return string.Empty;
                 }
-                str3 = str3 + result;
+                strAddress = strAddress + result;
             }
-            return str3;
+            return strAddress;
         }
 
         /// <summary>
@@ -92,24 +88,22 @@ namespace VN_D5_JapaneseInput
         /// </summary>
         private int CheckPort(string strPort)
         {
-            int num = -1;
+            int portNo = -1;
             if (string.IsNullOrEmpty(strPort))
             {
-                return num;
+                return portNo;
             }
             else
             {
-                bool flag = false;
                 int result = 0;
-                flag = int.TryParse(strPort, out result);
-                if (flag)
+                if (int.TryParse(strPort, out result))
                 {
-                    if ((1 <= result) && (0xffff >= result))
+                    if ((CommonClass.MinPortNo <= result) && (CommonClass.MaxPortNo >= result))
                     {
-                        num = result;
+                        portNo = result;
                     }
                 }
-                return num;
+                return portNo;
             }
         }
 
@@ -132,8 +126,8 @@ namespace VN_D5_JapaneseInput
             }
             else
             {
-                string str = this.ChkIPAddress(this.txtIPAddress.Text);
-                if (string.IsNullOrEmpty(str))
+                string strIPAddress = this.ChkIPAddress(this.txtIPAddress.Text);
+                if (string.IsNullOrEmpty(strIPAddress))
                 {
                     MessageBox.Show("IPアドレスは0.0.0.0～223.255.255.255を入力してください。", "IPアドレス形式エラー", MessageBoxButtons.OK);
                     this.txtIPAddress.SelectAll();
@@ -143,7 +137,7 @@ namespace VN_D5_JapaneseInput
                 {
                     // The normalised address is put back into the box before the port check, so
                     // the user sees it even if a later check fails.
-                    this.txtIPAddress.Text = str;
+                    this.txtIPAddress.Text = strIPAddress;
                     if (string.IsNullOrEmpty(this.txtPortNo.Text))
                     {
                         MessageBox.Show("ポート番号を入力してください。", "ポート番号未入力", MessageBoxButtons.OK);
@@ -151,8 +145,8 @@ namespace VN_D5_JapaneseInput
                     }
                     else
                     {
-                        int num = this.CheckPort(this.txtPortNo.Text);
-                        if (num < 0)
+                        int portNo = this.CheckPort(this.txtPortNo.Text);
+                        if (portNo < 0)
                         {
                             MessageBox.Show("ポート番号は1～65535を入力してください。", "ポート番号範囲外", MessageBoxButtons.OK);
                             this.txtPortNo.SelectAll();
@@ -167,7 +161,7 @@ namespace VN_D5_JapaneseInput
                         else
                         {
                             this.decorder.DecIP = this.txtIPAddress.Text;
-                            this.decorder.PortNo = num;
+                            this.decorder.PortNo = portNo;
                             // The user name box is read-only in the designer, so this normally
                             // writes back the value loaded in Form_Load.
                             this.decorder.UserName = this.txtUserName.Text;
