@@ -348,12 +348,7 @@ namespace VN_D5_JapaneseInput
                 }
                 form.Close();
             }
-            catch (FormatException)
-            {
-                form.Close();
-                return false;
-            }
-            catch (OverflowException)
+            catch (Exception exception) when (exception is FormatException || exception is OverflowException)
             {
                 form.Close();
                 return false;
